@@ -9,8 +9,7 @@ public class DoorControl : MonoBehaviour
     public GameObject doorClosed;
 
     /// <summary>
-    /// Set by the police callers; nothing in this class reads it, so triggers still open a locked
-    /// door.
+    /// Set by the police callers; a locked door stays shut.
     /// </summary>
     public bool isLocked;
     public bool isOpened;
@@ -38,11 +37,14 @@ public class DoorControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider entering opens the door, whichever character it belongs to.
+    /// Any collider entering opens the door unless it is locked, whichever character it belongs to.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
-        Open();
+        if (!isLocked)
+        {
+            Open();
+        }
     }
 
     void OnTriggerExit2D(Collider2D other)

@@ -75,11 +75,11 @@ public class GameControl : MonoBehaviour
     }
     public void ShowCat()
     {
-        cat.gameObject.SetActive(false);
+        cat.gameObject.SetActive(true);
     }
     public void ShowCorpse()
     {
-        corpse.gameObject.SetActive(false);
+        corpse.gameObject.SetActive(true);
     }
 
     void Update()

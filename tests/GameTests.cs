@@ -137,4 +137,31 @@ public class GameTests
         face.ChangeEmotion(Emotion.Sad);
         Assert.Equal("sad", face.mouthRenderer.sprite.name);
     }
+
+    [Fact]
+    public void SceneLogicSlipsAreMended()
+    {
+        NewGame();
+        Play(" ");
+        Play("hide body\n");
+        Assert.Contains("corpse: Bed", Player.View());
+
+        NewGame();
+        Play(" ");
+        Play("pet cat\n");
+        Play("kill cat\n");
+        Assert.Contains("cat: hidden", Player.View());
+        Assert.Contains("player: Cat", Player.View());
+
+        NewGame();
+        Play(" ");
+        Play("call police\n");
+        GameControl.inst.cop.Move(Location.NearDoor);
+        for (int i = 0; i < 300; i++)
+        {
+            Engine.Step();
+            Assert.False(Player.door.doorOpened.activeSelf);
+        }
+        Assert.Contains("cop: NearDoor", Player.View());
+    }
 }
