@@ -135,11 +135,11 @@ public static class Player
     public static Dictionary<string, Action> LoadStory(System.Func<string, GameObject> caller, out JsonElement root)
     {
         root = JsonDocument.Parse(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Story.json"))).RootElement;
-        var steps = root.GetProperty("steps").EnumerateArray().ToDictionary(s => s.GetProperty("name").GetString(), s => ScriptableObject.CreateInstance<Action>());
+        var steps = root.GetProperty("steps").EnumerateArray().ToDictionary(s => Name(s, "name"), s => ScriptableObject.CreateInstance<Action>());
         foreach (JsonElement s in root.GetProperty("steps").EnumerateArray())
         {
-            Action a = steps[s.GetProperty("name").GetString()];
-            a.name = s.GetProperty("name").GetString();
+            Action a = steps[Name(s, "name")];
+            a.name = Name(s, "name");
             a.action = Names(s, "action").ToList();
             a.outcome = Name(s, "outcome");
             a.caller = Name(s, "caller") == null ? null : caller(Name(s, "caller"));
@@ -193,7 +193,7 @@ public static class Player
 
     static void BuildIntro()
     {
-        Dictionary<string, Action> story = LoadStory(name => null, out JsonElement root);
+        Dictionary<string, Action> story = LoadStory(name => null, out _);
         GameObject title = Make("title");
         textBox = title.AddComponent<Text>();
         title.AddComponent<Scaler>();
@@ -205,16 +205,15 @@ public static class Player
 
     static void BuildMainGame()
     {
-        Make("Main Camera", null, 0, 0).AddComponent<Camera>();
+        Make("Main Camera").AddComponent<Camera>();
+        GameControl control = Make("control").AddComponent<GameControl>();
         float[] xs = { -5, -8, 0, 2, 5, 6, -2, 1, 3, -3 };
         float[] ys = { -2, -2, -2, -3, -3, -1, -2, -2, 1, 0 };
         waypoints.Clear();
-        var points = new List<object>();
         foreach (Location l in System.Enum.GetValues<Location>())
         {
             waypoints[l.ToString()] = Make(l + "Point", null, xs[(int)l], ys[(int)l]).transform;
-            points.Add(char.ToLower(l.ToString()[0]) + l.ToString().Substring(1) + "Point");
-            points.Add(waypoints[l.ToString()]);
+            Fill(control, char.ToLower(l.ToString()[0]) + l.ToString().Substring(1) + "Point", waypoints[l.ToString()]);
         }
 
         GameObject prefabs = Make("prefabs");
@@ -223,26 +222,22 @@ public static class Player
         GameObject heart = Make("heart", prefabs.transform);
         Add<Hover>(heart, "amplitude", 0.1f);
 
-        var characters = new List<object>();
         foreach ((string name, Location start) in new[] { ("player", Location.Middle), ("friend", Location.MiddleBlack), ("cop", Location.BehindDoor), ("corpse", Location.Corpse), ("cat", Location.Cat), ("neighbor", Location.Window) })
         {
             Transform at = waypoints[start.ToString()];
             GameObject body = Make(name, null, at.position.x, at.position.y);
             Add<Swing>(body, "degrees", 10f, "interval", 1f);
             Transform hand = name == "cat" || name == "neighbor" ? null : Make("handPivot", body.transform, 0.4f, 0).transform;
-            characters.Add(name);
-            characters.Add(Add<CharacterControl>(body, "startLocation", start, "handPivot", hand));
+            Fill(control, name, Add<CharacterControl>(body, "startLocation", start, "handPivot", hand));
             body.AddComponent<Collider2D>();
         }
-        Transform player = ((CharacterControl)characters[1]).transform;
-        Transform corpse = ((CharacterControl)characters[7]).transform;
-        corpse.Rotate(new Vector3(0, 0, -90));
-        GameObject eyes = Make("eyes", Make("face", player, 0, 0.5f).transform, 0, 0.1f);
-        GameObject mouth = Make("mouth", eyes.transform.parent, 0, -0.1f);
+        control.corpse.transform.Rotate(new Vector3(0, 0, -90));
+        GameObject face = Make("face", control.player.transform, 0, 0.5f);
+        GameObject eyes = Make("eyes", face.transform, 0, 0.1f);
+        GameObject mouth = Make("mouth", face.transform, 0, -0.1f);
         Sprite smile = new Sprite { name = "smile" };
-        Add<FaceControl>(eyes.transform.parent.gameObject, "eyesRenderer", eyes.AddComponent<SpriteRenderer>(), "mouthRenderer", Add<SpriteRenderer>(mouth, "sprite", smile),
+        Add<FaceControl>(face, "eyesRenderer", eyes.AddComponent<SpriteRenderer>(), "mouthRenderer", Add<SpriteRenderer>(mouth, "sprite", smile),
             "mouthSmile", smile, "mouthLough", new Sprite { name = "lough" }, "mouthSad", new Sprite { name = "sad" }, "mouthWow", new Sprite { name = "wow" });
-        Fill(Make("control").AddComponent<GameControl>(), characters.Concat(points).ToArray());
 
         // The door's trigger is in the doorway between BehindDoor and NearDoor
         GameObject doorway = Make("door", null, -6.5f, -2);
