@@ -33,10 +33,10 @@ public class CharacterControl : MonoBehaviour
         swing = GetComponent<Swing>();
         face = gameObject.GetComponentInChildren<FaceControl>();
         GameControl gm = GameControl.inst;
-        currPos = transform.position;
         Move(startLocation);
         // Snaps to the start waypoint, so characters appear there without walking in.
         transform.position = targetPos;
+        currPos = transform.position;
     }
 
 

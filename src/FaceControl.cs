@@ -41,7 +41,7 @@ public class FaceControl : MonoBehaviour
         //stare at mouse
         {
             // Needs a camera tagged MainCamera; ScreenToWorldPoint gives world space, which is
-            // compared with a local eye position.
+            // compared with the face's world position.
             Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             StareAt(mousePos);
 
@@ -76,9 +76,8 @@ public class FaceControl : MonoBehaviour
 
     public void StareAt(Vector2 pos)
     {
-        // The offset always has length stareDistance, unless pos equals the start point, which
-        // gives zero.
-        eyeTargetPos = (pos - eyeStartPos).normalized * stareDistance;
+        // The offset always has length stareDistance, unless pos is at the face, which gives zero.
+        eyeTargetPos = (pos - (Vector2)transform.position).normalized * stareDistance;
     }
 
     IEnumerator blinkRoutine()

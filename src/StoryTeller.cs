@@ -160,7 +160,8 @@ public class StoryTeller : MonoBehaviour
             {
                 //remove what's on text box
                 txt.text = "";
-                //type out text
+                //type out text, stopping the last step's typing first
+                StopAllCoroutines();
                 StartCoroutine(PrintableText());
                 //call the actions' logic
                 current.Call(audio);
@@ -187,8 +188,8 @@ public class StoryTeller : MonoBehaviour
         //cosmetics
         if(currentCosmetic != null )
         {
-            // The cosmetic overwrites the text box, and any typing coroutine keeps appending after
-            // it.
+            // The cosmetic overwrites the text box and stops any typing of the story step.
+            StopAllCoroutines();
             txt.text = currentCosmetic.outcome;
             currentCosmetic.Call(audio);
         }
@@ -201,8 +202,7 @@ public class StoryTeller : MonoBehaviour
 
     IEnumerator PrintableText()
     {
-        // Reads current on each step, so if current changes mid-typing the next step's text
-        // continues from the same index.
+        // Reads current on each step; a new step stops this typing before its own starts.
         for(int i = 0; i< current.outcome.Length; i++)
         {
             txt.text += current.outcome[i];
@@ -298,8 +298,8 @@ public class StoryTeller : MonoBehaviour
     }
 
     /// <summary>
-    /// Search over the starter steps; every entry is checked, so a later match or else overrides an
-    /// earlier one.
+    /// Search over the starter steps; every entry is checked, so a later match overrides an earlier
+    /// one or an else, and an else never overrides a match.
     /// </summary>
     void FirstTimeAction(string answer)
     {
@@ -328,8 +328,8 @@ public class StoryTeller : MonoBehaviour
                         current = action;
                     }
                 }
-                //if else was found
-                else if (act == "else")
+                //if else was found, it is kept only until a match sets current
+                else if (act == "else" && current == null)
                 {
                     current = action;
                 }

@@ -11,6 +11,7 @@ public class CharacterTests
         Engine.Reset();
         GameControl control = new GameObject("control").AddComponent<GameControl>();
         control.middleBlackPoint = new GameObject("middleBlack").transform;
+        control.middleBlackPoint.position = new Vector3(-1, 0, 0);
         control.catPoint = new GameObject("cat").transform;
         control.catPoint.position = new Vector3(3, 1, 0);
         GameObject body = new GameObject("friend");
@@ -23,6 +24,9 @@ public class CharacterTests
         Engine.Step();
 
         friend.Move(Location.Cat);
+        // it sets out from where Start placed it
+        Engine.Step();
+        Assert.True(Vector2.Distance(body.transform.position, control.middleBlackPoint.position) < 0.3f);
         float turned = 0;
         for (int i = 0; i < 120; i++)
         {

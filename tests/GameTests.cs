@@ -38,6 +38,9 @@ public class GameTests
         string view = Player.View();
         Assert.Contains("player: Cat, mouth smile", view);
         Assert.Contains("sounds: meow", view);
+        // a step taken while the last one is still typed replaces its text
+        Player.Type("feed cat\n");
+        Assert.Equal("The cat saw too much. It is gone.", Play("kill cat\n"));
     }
 
     [Fact]

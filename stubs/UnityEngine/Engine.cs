@@ -145,6 +145,11 @@ namespace UnityEngine
             Resume(new Routine { owner = owner, steps = steps });
         }
 
+        internal static void Stop(MonoBehaviour owner)
+        {
+            routines.RemoveAll(r => r.owner == owner);
+        }
+
         static void Resume(Routine r)
         {
             if (r.steps.MoveNext())

@@ -151,6 +151,11 @@ namespace UnityEngine
         {
             Engine.Run(this, routine);
         }
+
+        public void StopAllCoroutines()
+        {
+            Engine.Stop(this);
+        }
     }
 
     public class ScriptableObject : Object
