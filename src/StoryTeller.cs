@@ -328,7 +328,7 @@ public class StoryTeller : MonoBehaviour
                         current = action;
                     }
                 }
-                //if else was found, it is kept only until a match sets current
+                //if else was found and no match has set current yet
                 else if (act == "else" && current == null)
                 {
                     current = action;
