@@ -32,7 +32,6 @@ public class CharacterControl : MonoBehaviour
     {
         swing = GetComponent<Swing>();
         face = gameObject.GetComponentInChildren<FaceControl>();
-        GameControl gm = GameControl.inst;
         Move(startLocation);
         // Snaps to the start waypoint, so characters appear there without walking in.
         transform.position = targetPos;

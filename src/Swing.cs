@@ -18,9 +18,8 @@ public class Swing : MonoBehaviour
         // When swinging stops the rotation is left where it was, not reset to the start.
         if(canSwing == true)
         {
-            Vector3 targetep = startRotation;
             // Only z is swung; with degrees d the angle moves within plus or minus d of the start.
-            transform.localRotation = Quaternion.Euler(targetep.x, targetep.y, targetep.z + Mathf.Sin(Time.time * interval * 6.28f) * degrees);
+            transform.localRotation = Quaternion.Euler(startRotation.x, startRotation.y, startRotation.z + Mathf.Sin(Time.time * interval * 6.28f) * degrees);
         }
     }
 }
