@@ -27,14 +27,14 @@ public class Intro : MonoBehaviour
 
     int GetLevels()
     {
-        int stuff = 0;
+        int collected = 0;
         foreach (Action level in ending)
         {
             // Missing keys read as 0, and unlocked endings are stored as 1, so the sum counts
             // endings.
-            stuff += PlayerPrefs.GetInt(level.endName);
+            collected += PlayerPrefs.GetInt(level.endName);
         }
-        return stuff;
+        return collected;
     }
 
     void Update()
