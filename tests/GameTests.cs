@@ -14,6 +14,13 @@ public class GameTests
         Player.Run(1);
     }
 
+    // Past the title, into the game
+    static void StartGame()
+    {
+        NewGame();
+        Play(" ");
+    }
+
     static string Play(string keys)
     {
         Player.Type(keys);
@@ -32,8 +39,7 @@ public class GameTests
     [Fact]
     public void TypedCommandPlaysItsStep()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         Assert.Equal("Meow. The cat purrs.", Play("pet cat\n"));
         string view = Player.View();
         Assert.Contains("player: Cat, mouth smile", view);
@@ -46,8 +52,7 @@ public class GameTests
     [Fact]
     public void StoryRules()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         // the starter else, then an unmet requirement plays the concequence
         Assert.Equal("Your homie stares at you. Do something!", Play("dance\n"));
         Assert.Equal("You have to pick it up first.", Play("throw it out\n"));
@@ -68,8 +73,7 @@ public class GameTests
     [Fact]
     public void EndingIsRecordedShownAndCounted()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         Play("leave\n");
         Assert.Equal(1, PlayerPrefs.GetInt("Runaway"));
         Assert.False(Player.field.enabled);
@@ -99,8 +103,7 @@ public class GameTests
     [Fact]
     public void InputBoxKeepsThirtyCharactersAndClearsOnEnter()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         Player.Type(new string('a', 35));
         Assert.Equal(new string('a', 30), Player.field.text);
         Player.Type("\n");
@@ -110,8 +113,7 @@ public class GameTests
     [Fact]
     public void DoorOpensWhileSomeoneWalksThroughAndClosesAfter()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         Player.Type("open door\n");
         bool opened = false;
         for (int i = 0; i < 300; i++)
@@ -127,8 +129,7 @@ public class GameTests
     [Fact]
     public void FaceBlinksAndChangesEmotion()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         FaceControl face = GameControl.inst.player.face;
         for (int i = 0; i < 600 && face.eyesRenderer.enabled; i++)
         {
@@ -142,22 +143,19 @@ public class GameTests
     }
 
     [Fact]
-    public void SceneLogicSlipsAreMended()
+    public void HiddenBodyShowsKilledCatHidesAndLockedDoorStaysShut()
     {
-        NewGame();
-        Play(" ");
+        StartGame();
         Play("hide body\n");
         Assert.Contains("corpse: Bed", Player.View());
 
-        NewGame();
-        Play(" ");
+        StartGame();
         Play("pet cat\n");
         Play("kill cat\n");
         Assert.Contains("cat: hidden", Player.View());
         Assert.Contains("player: Cat", Player.View());
 
-        NewGame();
-        Play(" ");
+        StartGame();
         Play("call police\n");
         GameControl.inst.cop.Move(Location.NearDoor);
         for (int i = 0; i < 300; i++)
